@@ -170,8 +170,8 @@ namespace UltraDMD
                         {
                             dcs = (DisplayScene)(_queue0.Dequeue());
                             _currentScene = dcs;
+                            Interlocked.Exchange(ref _sceneStarted, 1);
                         }
-                        Interlocked.Exchange(ref _sceneStarted, 1);
                         // Resetting here drops any cancel request made between scenes, so it
                         // cannot end the next scene.
                         Interlocked.Exchange(ref _cancelCurrent, 0);
