@@ -34,6 +34,7 @@ public class DisplaySceneScrollingCreditsTests : DisplayTest
         Assert.Equal(1, Count("Font.Draw \"A\" at 61,32 brightness 9 on 128x62"));
         Assert.Equal(1, Count("Font.Draw \"HELLO\" at 49,42 brightness 9 on 128x62"));
         Assert.Equal(1, Count("draw 128x64 at 0,0"));
+        Assert.True(Output.LastIndexOf("draw 128x62 at 0,0") > Output.IndexOf("draw 128x64 at 0,0"), "the lines are under the picture\n" + Output);
     }
 
     [Fact]

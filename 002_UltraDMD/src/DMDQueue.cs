@@ -81,9 +81,12 @@ namespace UltraDMD
                         _queue0.Dequeue();
                     }
                 }
-                // Stored even when nothing matched at the head, so the running scene stops if it
-                // has this id; the worker clears it once the scene ends.
-                _cancelById = id;
+                // Stored only when the running scene has this id, so it stops; the worker clears it
+                // once the scene ends.
+                if (_currentScene != null && _currentScene.GetId() != null && _currentScene.GetId().Equals(id))
+                {
+                    _cancelById = id;
+                }
             }
         }
 

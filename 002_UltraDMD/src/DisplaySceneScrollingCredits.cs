@@ -220,9 +220,10 @@ namespace UltraDMD
                 }
                 else
                 {
-                    // With no animation the background is drawn once, and the text surface drawn
-                    // in DrawContent is left as is.
+                    // With no animation the background is drawn once, and the text surface from
+                    // DrawContent is drawn again over it.
                     _surface.draw(0, 0);
+                    DrawContent();
                 }
             }
             catch (System.Exception e)
