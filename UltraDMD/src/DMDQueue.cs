@@ -8,12 +8,12 @@ using XDMD;
 namespace UltraDMD
 {
     /// <summary>
-    /// Runs queued scenes one at a time on its own thread; _queue0 also serves as the lock for
+    /// Runs queued scenes one at a time on its own thread; _queue also serves as the lock for
     /// _currentScene and _cancelById.
     /// </summary>
     public class DMDQueue
     {
-        private System.Collections.Queue _queue0;
+        private System.Collections.Queue _queue;
         AutoResetEvent _autoEvent;
         Thread _processingThread;
         long _quit = 0;
@@ -24,7 +24,7 @@ namespace UltraDMD
 
         public DMDQueue()
         {
-            _queue0 = new System.Collections.Queue();
+            _queue = new System.Collections.Queue();
             _autoEvent = new AutoResetEvent(false);
             _processingThread = new Thread(ProcessQueue);
             _processingThread.Start();
@@ -36,9 +36,9 @@ namespace UltraDMD
         /// </summary>
         public void Enqueue(ref DisplayScene d)
         {
-            lock (_queue0)
+            lock (_queue)
             {
-                _queue0.Enqueue( d);
+                _queue.Enqueue( d);
             }
             _autoEvent.Set(); // signal there is a new object to consume
         }
@@ -46,11 +46,11 @@ namespace UltraDMD
         // clear all scenes in the queue but do not affect the currently playing scene
         public void ClearQueue()
         {
-            lock (_queue0)
+            lock (_queue)
             {
-                while (_queue0.Count > 0)
+                while (_queue.Count > 0)
                 {
-                    _queue0.Dequeue();
+                    _queue.Dequeue();
                 }
             }
         }
@@ -67,18 +67,18 @@ namespace UltraDMD
         {
             DisplayScene dcs;
 
-            lock (_queue0)
+            lock (_queue)
             {
-                if (_queue0.Count > 0)
+                if (_queue.Count > 0)
                 {
-                    dcs = (DisplayScene)_queue0.Peek();
+                    dcs = (DisplayScene)_queue.Peek();
 
                     // Only the head of the queue is checked, so a matching scene further back is
                     // kept.
                     if (dcs.GetId() != null && dcs.GetId().Equals(id))
                     {
                         dcs.ModifyWaitTime(0);
-                        _queue0.Dequeue();
+                        _queue.Dequeue();
                     }
                 }
                 // Stored only when the running scene has this id, so it stops; the worker clears it
@@ -94,13 +94,13 @@ namespace UltraDMD
         {
             DisplayScene dcs;
 
-            lock (_queue0)
+            lock (_queue)
             {
                 // Only the playing scene is changed; queued scenes with the same id keep their
                 // text.
                 if (_currentScene != null)
                 {
-                    dcs = (DisplayScene)_currentScene;
+                    dcs = _currentScene;
 
                     if (dcs.GetId() != null && dcs.GetId().Equals(id))
                     {
@@ -114,11 +114,11 @@ namespace UltraDMD
         {
             DisplayScene dcs;
 
-            lock (_queue0)
+            lock (_queue)
             {
                 if (_currentScene != null)
                 {
-                    dcs = (DisplayScene)_currentScene;
+                    dcs = _currentScene;
 
                     if (dcs.GetId() != null && dcs.GetId().Equals(id))
                     {
@@ -132,9 +132,9 @@ namespace UltraDMD
         public bool IsSceneAnimating()
         {
             int count = 0;
-            lock (_queue0)
+            lock (_queue)
             {
-                count = _queue0.Count;
+                count = _queue.Count;
             }
 
             // Also true while the last dequeued scene is still drawing, even though the queue is
@@ -162,16 +162,16 @@ namespace UltraDMD
                 count = 1;
                 while(count > 0 )
                 {
-                    lock (_queue0)
+                    lock (_queue)
                     {
-                        count = _queue0.Count;
+                        count = _queue.Count;
                     }
                     if (count > 0)
                     {
                         dcs = null;
-                        lock (_queue0)
+                        lock (_queue)
                         {
-                            dcs = (DisplayScene)(_queue0.Dequeue());
+                            dcs = (DisplayScene)_queue.Dequeue();
                             _currentScene = dcs;
                             Interlocked.Exchange(ref _sceneStarted, 1);
                         }
@@ -181,7 +181,7 @@ namespace UltraDMD
                         
                         while (0 == Interlocked.Read(ref _cancelCurrent) ) 
                         {
-                            lock(_queue0)
+                            lock(_queue)
                             {
                                 if (_cancelById != null && _cancelById.Length > 0)
                                 {
@@ -220,7 +220,7 @@ namespace UltraDMD
                         dcs.StopVideo();
 
                         Interlocked.Exchange(ref _sceneStarted, 0);
-                        lock (_queue0)
+                        lock (_queue)
                         {
                             _cancelById = null;
                             _currentScene = null;
