@@ -24,7 +24,7 @@ namespace UltraDMD
         protected bool _bVideoSurface = false;
         protected XDMD.Font _fontNormal = null;
         protected int _textBrightness;
-        protected Size[] _sizeTop;
+        protected Size[] _sizeLines;
         protected int _endTime;
         protected int _videoStretchMode;
 
@@ -64,11 +64,11 @@ namespace UltraDMD
             {
 
                 // Measure the size of each line of text
-                _sizeTop = new Size[_text.Length];
+                _sizeLines = new Size[_text.Length];
                 _fontNormal = new XDMD.Font(Program.GetImageByName("f5by7"), Program.draw);
                 for (int i = 0; i < _text.Length; i++)
                 {
-                    _sizeTop[i] = _fontNormal.MeasureString(_text[i]);
+                    _sizeLines[i] = _fontNormal.MeasureString(_text[i]);
                 }
 
                 if (_bVideoSurface)
@@ -77,14 +77,14 @@ namespace UltraDMD
                     {
                         // Each line is centred on the 128-pixel-wide display. For example, a
                         // 40-pixel line starts at x=44.
-                        _fontNormal.Draw(_surfaceContent, (128 - _sizeTop[i].Width) / 2, 32 + 10 * i, _textBrightness, _text[i]);
+                        _fontNormal.Draw(_surfaceContent, (128 - _sizeLines[i].Width) / 2, 32 + 10 * i, _textBrightness, _text[i]);
                     }
                 }
                 else
                 {
                     for (int i = 0; i < _text.Length; i++)
                     {
-                        _fontNormal.Draw(_surfaceContent, (128 - _sizeTop[i].Width) / 2, 32 + 10 * i, _textBrightness, _text[i]);
+                        _fontNormal.Draw(_surfaceContent, (128 - _sizeLines[i].Width) / 2, 32 + 10 * i, _textBrightness, _text[i]);
                     }
                 }
             }
@@ -157,9 +157,7 @@ namespace UltraDMD
                     if ((System.IO.Path.GetExtension(_background).ToLower().Equals(".wmv")) ||
                         (System.IO.Path.GetExtension(_background).ToLower().Equals(".mp4"))    )
                     {
-                        string name = "border00";
-                        Bitmap image = (Program.GetImageByName(name));
-                        _surface = new Surface(image, Program.draw);
+                        _surface = new Surface(Program.GetImageByName("border00"), Program.draw);
                     }
                     else
                     {
@@ -168,9 +166,7 @@ namespace UltraDMD
                 }
                 else
                 {
-                    string name = bError ? "error00" : "border00";
-                    Bitmap image = (Program.GetImageByName(name));
-                    _surface = new Surface(image, Program.draw);
+                    _surface = new Surface(Program.GetImageByName(bError ? "error00" : "border00"), Program.draw);
                 }
 
                 // Lines start at y=32 and are 10 pixels apart, with room for one extra line. For
